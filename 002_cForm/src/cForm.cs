@@ -60,6 +60,7 @@ namespace cForm
             this.Size = new Size((ClientSize.Width + ClientSize.Height) / 2 + borderWidth, (ClientSize.Width + ClientSize.Height) / 2 + borderHeight);
             rPointSet = ClientSize;
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
+            mainPictureBox.Image = bmp;
             this.Invalidate(false);
         }
         private void mainTimer_Tick(object sender, EventArgs e)
@@ -81,7 +82,7 @@ namespace cForm
                 gr.DrawEllipse(pen0, (float)(px.p.X * rPoint - rPoint), (float)(px.p.Y * rPoint - rPoint), (float)(2 * rPoint), (float)(2 * rPoint));
             }
             gr.Dispose();
-            mainPictureBox.Image = bmp;
+            mainPictureBox.Invalidate();
         }
         private void DrawGreed(Graphics gr)
         {

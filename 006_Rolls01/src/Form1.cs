@@ -429,7 +429,7 @@ namespace Rolls01
 			}
 			dlg(rpArray[iEnd],rpArray[0]);
 			FormBMP();
-			rollPictureBox.Image=bmp;
+			rollPictureBox.Invalidate();
 		}
 		private void goItem_Click(object sender, System.EventArgs e)
 		{

@@ -37,8 +37,8 @@ namespace winLibrary00
             g.Dispose();
             SetGrid();
             xRedraw();
-            // The picture box shows the bitmap only after all drawing on it is finished.
-            xPictureBox.Image = bmp;
+            // The picture box already holds bmp (Form_Layout hands it over); it is only repainted.
+            xPictureBox.Invalidate();
         }
         //--------------family-end----------------------public void ClearBMP()
 
@@ -83,6 +83,7 @@ namespace winLibrary00
                 // A fresh bitmap matching the client area is made on every layout, so drawing
                 // always covers the whole picture.
                 bmp = new Bitmap(ClientSize.Width,ClientSize.Height);
+                xPictureBox.Image = bmp;
                 ClearBMP();
             }
         }

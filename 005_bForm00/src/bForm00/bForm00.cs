@@ -146,7 +146,7 @@ namespace bForm00
             }
 
             gr.Dispose();
-            mainPictureBox.Image = bmp;
+            mainPictureBox.Invalidate();
         }
 
         private void bForm00_Layout(object sender, LayoutEventArgs e)
@@ -156,6 +156,7 @@ namespace bForm00
             Size = new Size((this.ClientSize.Width + this.ClientSize.Height) / 2 + borderWidth, (this.ClientSize.Width + this.ClientSize.Height) / 2 + borderHeight);
             rPointSet = ClientSize;
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
+            mainPictureBox.Image = bmp;
             this.Invalidate(false);
         }
 

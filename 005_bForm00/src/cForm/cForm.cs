@@ -193,10 +193,10 @@ namespace cForm
 			gr.Dispose();
 
 			//-----------------------------------------------------
-			//		Загрузка растрового образа в PictureBox
+			//		Перерисовка PictureBox
 			//		на форме
 			//-----------------------------------------------------
-			mainPictureBox.Image = bmp;
+			mainPictureBox.Invalidate();
 
 		}	// **	xRedraw()
 
@@ -224,6 +224,7 @@ namespace cForm
 			//	с прежним размером клиентской области формы
 			//---------------------------------
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
+			mainPictureBox.Image = bmp;
 
 			// вывод всех точек на форму
 			this.Invalidate(false);
