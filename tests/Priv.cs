@@ -1,0 +1,69 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>Reaches the private fields and handlers of the forms, as their own events do.</summary>
+    static class Priv
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        static FieldInfo Field(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, All | BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static T Get<T>(object o, string name) => (T)Field(o.GetType(), name).GetValue(o);
+
+        public static void Set(object o, string name, object value) => Field(o.GetType(), name).SetValue(o, value);
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var m = t.GetMethods(All | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+                if (m != null) return m.Invoke(m.IsStatic ? null : o, args);
+            }
+            throw new MissingMethodException(name);
+        }
+
+        /// <summary>Raises a handler of the form that takes (sender, EventArgs).</summary>
+        public static void Raise(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
+
+        public static int Count(Bitmap bmp, Func<Color, bool> which)
+        {
+            int n = 0;
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    if (which(bmp.GetPixel(x, y))) n++;
+            return n;
+        }
+
+        /// <summary>Shows a form as Application.Run would and stops its timers, so that a test drives the ticks.</summary>
+        public static T Shown<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            foreach (var f in AllFields(form.GetType()).Where(f => f.FieldType == typeof(Timer)))
+                ((Timer)f.GetValue(form))?.Stop();
+            return form;
+        }
+
+        static System.Collections.Generic.IEnumerable<FieldInfo> AllFields(Type t)
+        {
+            for (; t != null; t = t.BaseType)
+                foreach (var f in t.GetFields(All | BindingFlags.DeclaredOnly)) yield return f;
+        }
+    }
+}
