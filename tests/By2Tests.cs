@@ -61,8 +61,8 @@ namespace Tests
             by2.To2Go(0, ref list);
             Assert.Empty(list);
             Assert.Equal(0, by2.From2Go(list, 0));
-            by2.To2Go(5, ref list);
-            Assert.Equal(new object[] { 1, 0, 1 }, list.ToArray());
+            by2.To2Go(4, ref list);
+            Assert.Equal(new object[] { 0, 0, 1 }, list.ToArray());
         }
     }
 }
