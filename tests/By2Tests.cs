@@ -1,5 +1,4 @@
 using System.Collections;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using By2;
@@ -9,15 +8,6 @@ namespace Tests
 {
     public class By2Tests
     {
-        static bool Enter(Form1 f, string text)
-        {
-            var box = Priv.Get<TextBox>(f, "originTxtBox");
-            box.Text = text;
-            var e = new CancelEventArgs();
-            Priv.Call(f, "originTxtBox_Validating", box, e);
-            return !e.Cancel;
-        }
-
         static Button[] Digits(Form1 f) =>
             Priv.Get<ButtonsControl>(f, "bC").Controls.OfType<Button>().OrderBy(b => b.Left).ToArray();
 
@@ -26,7 +16,7 @@ namespace Tests
         {
             using (var f = Priv.Shown(new Form1()))
             {
-                Assert.True(Enter(f, "300"));
+                Assert.True(Priv.Enter(f, "originTxtBox", "300"));
                 Priv.Get<Button>(f, "by2Btn").PerformClick();
                 Assert.Equal("0000000100101100", string.Concat(Digits(f).Select(b => b.Text)));
 
@@ -45,10 +35,10 @@ namespace Tests
             using (var f = Priv.Shown(new Form1()))
             {
                 var box = Priv.Get<TextBox>(f, "originTxtBox");
-                Assert.False(Enter(f, typed));
+                Assert.False(Priv.Enter(f, "originTxtBox", typed));
                 Assert.Equal(left, box.Text);
                 Assert.NotEqual("", Priv.Get<ErrorProvider>(f, "ep").GetError(box));
-                Assert.True(Enter(f, "65535"));
+                Assert.True(Priv.Enter(f, "originTxtBox", "65535"));
                 Assert.Equal("", Priv.Get<ErrorProvider>(f, "ep").GetError(box));
             }
         }

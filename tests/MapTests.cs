@@ -1,5 +1,4 @@
 using System.Collections;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Map_00;
@@ -56,29 +55,20 @@ namespace Tests
             }
         }
 
-        static bool Type(HeightFactorDialog d, string text)
-        {
-            var box = Priv.Get<TextBox>(d, "txtBoxHF");
-            box.Text = text;
-            var e = new CancelEventArgs();
-            Priv.Call(d, "txtBoxHF_Validating", box, e);
-            return !e.Cancel;
-        }
-
         [Fact]
         public void HeightFactorDialogAppliesCancelsAndRefuses()
         {
             using (var f = new MapForm())
             {
                 var d = new HeightFactorDialog(f);
-                Assert.True(Type(d, "3"));
+                Assert.True(Priv.Enter(d, "txtBoxHF", "3"));
                 Priv.Raise(d, "buttonOK_Click");
                 Assert.Equal(3, f.hFactor);
 
                 d = new HeightFactorDialog(f);
-                Assert.False(Type(d, "abc"));
+                Assert.False(Priv.Enter(d, "txtBoxHF", "abc"));
                 Assert.Equal("3", Priv.Get<TextBox>(d, "txtBoxHF").Text);
-                Assert.True(Type(d, "7"));
+                Assert.True(Priv.Enter(d, "txtBoxHF", "7"));
                 Priv.Raise(d, "buttonCancel_Click");
                 Assert.Equal(3, f.hFactor);
             }

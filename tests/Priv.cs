@@ -41,6 +41,16 @@ namespace Tests
         /// <summary>Raises a handler of the form that takes (sender, EventArgs).</summary>
         public static void Raise(object o, string handler) => Call(o, handler, o, EventArgs.Empty);
 
+        /// <summary>Types text into a box and runs its Validating handler, as leaving the box does; true when accepted.</summary>
+        public static bool Enter(object form, string box, string text)
+        {
+            var b = Get<TextBox>(form, box);
+            b.Text = text;
+            var e = new System.ComponentModel.CancelEventArgs();
+            Call(form, box + "_Validating", b, e);
+            return !e.Cancel;
+        }
+
         public static int Count(Bitmap bmp, Func<Color, bool> which)
         {
             int n = 0;

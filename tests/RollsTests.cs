@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Drawing;
 using System.Linq;
@@ -84,15 +83,6 @@ namespace Tests
             }
         }
 
-        static bool Type(numPointsForm d, string text)
-        {
-            var box = Priv.Get<TextBox>(d, "numBox");
-            box.Text = text;
-            var e = new CancelEventArgs();
-            Priv.Call(d, "numBox_Validating", box, e);
-            return !e.Cancel;
-        }
-
         [Theory]
         [InlineData("1")]
         [InlineData("x")]
@@ -101,7 +91,7 @@ namespace Tests
             using (var f = Priv.Shown(new Form1()))
             using (var d = Priv.Shown(new numPointsForm(f)))
             {
-                Assert.False(Type(d, typed));
+                Assert.False(Priv.Enter(d, "numBox", typed));
                 var box = Priv.Get<TextBox>(d, "numBox");
                 Assert.Equal("1000", box.Text);
                 Assert.NotEqual("", Priv.Get<ErrorProvider>(d, "errorProvider").GetError(box));
@@ -119,7 +109,7 @@ namespace Tests
                     var d = Application.OpenForms.OfType<numPointsForm>().FirstOrDefault();
                     if (d == null) return;
                     answer.Stop();
-                    Assert.True(Type(d, "50"));
+                    Assert.True(Priv.Enter(d, "numBox", "50"));
                     Priv.Raise(d, "button1_Click");
                 };
                 answer.Start();
