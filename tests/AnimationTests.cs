@@ -70,7 +70,11 @@ namespace Tests
                 var bmp = Priv.Get<Bitmap>(f, "bmp");
                 Assert.Same(bmp, f.rollPictureBox.Image);
                 Func<Color, bool> lit = c => c.ToArgb() != Color.Black.ToArgb();
-                Assert.True(Priv.Count(bmp, lit) > 100);
+                int figures = Priv.Count(bmp, lit);
+                Assert.True(figures > 100);
+                Priv.Raise(f, "pixelItem_Click");
+                Priv.Raise(f, "timer1_Tick");
+                Assert.InRange(Priv.Count(bmp, lit), 900, figures - 1);
                 Assert.All(f.rpArray, d => { Assert.InRange(d.p.X, 0, Rolls01.Form1.reX); Assert.InRange(d.p.Y, 0, Rolls01.Form1.reY); });
 
                 Priv.Raise(f, "tracerItem_Click");
