@@ -14,19 +14,10 @@ namespace Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
-        static FieldInfo Field(Type t, string name)
-        {
-            for (; t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, All | BindingFlags.DeclaredOnly);
-                if (f != null) return f;
-            }
-            throw new MissingFieldException(name);
-        }
+        static FieldInfo Field(Type t, string name) =>
+            AllFields(t).FirstOrDefault(f => f.Name == name) ?? throw new MissingFieldException(name);
 
         public static T Get<T>(object o, string name) => (T)Field(o.GetType(), name).GetValue(o);
-
-        public static void Set(object o, string name, object value) => Field(o.GetType(), name).SetValue(o, value);
 
         public static object Call(object o, string name, params object[] args)
         {
