@@ -24,6 +24,8 @@ namespace Tests
                 Assert.Equal("301", Priv.Get<TextBox>(f, "originTxtBox").Text);
                 Digits(f).First().PerformClick();
                 Assert.Equal((301 + 32768).ToString(), Priv.Get<TextBox>(f, "originTxtBox").Text);
+                Priv.Get<Button>(f, "by2Btn").PerformClick();
+                Assert.Equal("1000000100101101", string.Concat(Digits(f).Select(b => b.Text)));
             }
         }
 

@@ -102,6 +102,7 @@ namespace By2
 			// Element i carries weight 2^i, so index 0 is the least significant bit. An empty list
 			// gives 0.
 			int val = by2.From2Go(arrList, arrList.Count);
+			originVal = val;
 			originTxtBox.Text = val.ToString();
 		}
 		private void by2Btn_Click(object sender, System.EventArgs e)
@@ -109,8 +110,8 @@ namespace By2
 			// To2Go inserts into the list it is given, so leftover digits from the last conversion
 			// would remain without this clear.
 			list2.Clear();
-			// This converts the value stored by the last validation, not the current text of the
-			// box.
+			// This converts the value stored by the last validation or digit click, which is the
+			// number the box shows.
 			by2.To2Go(originVal, ref list2);
 			bC.SetButtons(list2);
 		}
