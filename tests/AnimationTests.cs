@@ -25,6 +25,7 @@ namespace Tests
         [MemberData(nameof(DotForms))]
         public void DotsWalkOnTheShownBitmap(Func<Form> make)
         {
+            object[] gdi;
             using (var f = Priv.Shown(make()))
             {
                 for (int i = 0; i < 20; i++) Priv.Raise(f, "mainTimer_Tick");
@@ -56,7 +57,16 @@ namespace Tests
                     if (p != centre) moved++;
                 }
                 Assert.True(moved > 0);
+
+                // a resize replaces the bitmap and frees the old one
+                f.ClientSize = new Size(300, 200);
+                Application.DoEvents();
+                Assert.True(Priv.Disposed(bmp));
+                gdi = new object[] { Priv.Get<Pen>(f, "greedPen"), Priv.Get<Pen>(f, "pen0"), Priv.Get<Bitmap>(f, "bmp") };
+                Assert.Same(gdi[2], Priv.Get<PictureBox>(f, "mainPictureBox").Image);
             }
+            // closing the form frees its pens and bitmap
+            Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
 
         [Fact]
@@ -89,6 +99,11 @@ namespace Tests
 
                 Priv.Raise(f, "clearItem_Click");
                 Assert.Equal(0, Priv.Count(bmp, lit));
+
+                f.ClientSize = new Size(300, 200);
+                Application.DoEvents();
+                Assert.True(Priv.Disposed(bmp));
+                Assert.Same(Priv.Get<Bitmap>(f, "bmp"), f.rollPictureBox.Image);
             }
         }
 

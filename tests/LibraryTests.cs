@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Win3dApp00;
 using Xunit;
@@ -12,17 +13,23 @@ namespace Tests
         [Fact]
         public void ClientAreaStaysSquareWithinLimits()
         {
+            Pen[] pens;
             using (var f = Cube())
             {
+                var bmp = f.bmp;
                 f.ClientSize = new Size(600, 400);
                 Application.DoEvents();
+                Assert.True(Priv.Disposed(bmp));
                 Assert.Equal(new Size(500, 500), f.ClientSize);
                 Assert.Equal(f.ClientSize, f.bmp.Size);
                 // the limits hold the client area to 100..950 (Mono enforces them on ClientSize only)
                 var border = f.Size - f.ClientSize;
                 Assert.Equal(new Size(950, 950) + border, f.MaximumSize);
                 Assert.Equal(new Size(100, 100) + border, f.MinimumSize);
+                pens = Priv.Get<Pen[]>(f, "vPens").Concat(new[] { Priv.Get<Pen>(f, "cPen"), Priv.Get<Pen>(f, "gridPen") }).ToArray();
             }
+            // closing frees the grid pen and the cube's pens
+            Assert.All(pens, p => Assert.True(Priv.Disposed(p)));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Map_00;
 using Xunit;
@@ -45,8 +46,10 @@ namespace Tests
                 var panel = Priv.Get<Panel>(f, "mapPanel");
                 float old = panel.ClientSize.Width;
                 Click(f, 250, 250);
+                var bmp = Priv.Get<Bitmap>(f, "bmp");
                 f.ClientSize = new Size(300, 200);
                 Application.DoEvents();
+                Assert.True(Priv.Disposed(bmp));
                 Assert.Equal(new Size(300, 300), f.ClientSize);
                 Assert.Equal(panel.ClientSize, Priv.Get<Bitmap>(f, "bmp").Size);
                 // the point keeps its place on the map
@@ -71,6 +74,19 @@ namespace Tests
                 Assert.True(Priv.Enter(d, "txtBoxHF", "7"));
                 Priv.Raise(d, "buttonCancel_Click");
                 Assert.Equal(3, f.hFactor);
+
+                // the menu's dialog is freed once it closes
+                var answer = new Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
+                {
+                    d = Application.OpenForms.OfType<HeightFactorDialog>().FirstOrDefault();
+                    if (d == null) return;
+                    answer.Stop();
+                    Priv.Raise(d, "buttonOK_Click");
+                };
+                answer.Start();
+                Priv.Raise(f, "menuSetHeightFactor_Click");
+                Assert.True(d.IsDisposed);
             }
         }
     }

@@ -61,6 +61,13 @@ namespace Tests
             return form;
         }
 
+        /// <summary>True once a pen, brush or image is disposed: GDI+ then refuses to copy it.</summary>
+        public static bool Disposed(object gdi)
+        {
+            try { ((ICloneable)gdi).Clone(); return false; }
+            catch (ArgumentException) { return true; }
+        }
+
         static System.Collections.Generic.IEnumerable<FieldInfo> AllFields(Type t)
         {
             for (; t != null; t = t.BaseType)

@@ -95,6 +95,9 @@ namespace Tests
                 var box = Priv.Get<TextBox>(d, "numBox");
                 Assert.Equal("1000", box.Text);
                 Assert.NotEqual("", Priv.Get<ErrorProvider>(d, "errorProvider").GetError(box));
+                // a valid count takes the mark away
+                Assert.True(Priv.Enter(d, "numBox", "50"));
+                Assert.Equal("", Priv.Get<ErrorProvider>(d, "errorProvider").GetError(box));
             }
         }
 
@@ -103,17 +106,22 @@ namespace Tests
         {
             using (var f = Priv.Shown(new Form1()))
             {
+                numPointsForm dialog = null;
+                bool providerFreed = false;
                 var answer = new Timer { Interval = 50 };
                 answer.Tick += (s, e) =>
                 {
-                    var d = Application.OpenForms.OfType<numPointsForm>().FirstOrDefault();
-                    if (d == null) return;
+                    dialog = Application.OpenForms.OfType<numPointsForm>().FirstOrDefault();
+                    if (dialog == null) return;
                     answer.Stop();
-                    Assert.True(Priv.Enter(d, "numBox", "50"));
-                    Priv.Raise(d, "button1_Click");
+                    Priv.Get<ErrorProvider>(dialog, "errorProvider").Disposed += (s2, e2) => providerFreed = true;
+                    Assert.True(Priv.Enter(dialog, "numBox", "50"));
+                    Priv.Raise(dialog, "button1_Click");
                 };
                 answer.Start();
                 Priv.Raise(f, "nPointsItem_Click");
+                // the dialog and its error provider are freed once it closes
+                Assert.True(dialog.IsDisposed && providerFreed);
                 Assert.Equal(50, f.nPoints);
                 Assert.Equal(50, f.rpArray.Length);
                 Assert.All(f.rpArray, d => Assert.NotNull(d));

@@ -16,6 +16,10 @@ namespace cForm
             if (disposing && (components != null))
             {
                 components.Dispose();
+                greedPen.Dispose();
+                pen0.Dispose();
+                br.Dispose();
+                bmp.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -59,6 +59,7 @@ namespace cForm
             // 550×550.
             this.Size = new Size((ClientSize.Width + ClientSize.Height) / 2 + borderWidth, (ClientSize.Width + ClientSize.Height) / 2 + borderHeight);
             rPointSet = ClientSize;
+            if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
             mainPictureBox.Image = bmp;
             this.Invalidate(false);

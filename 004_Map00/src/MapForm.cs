@@ -340,6 +340,7 @@ namespace Map_00
 			HeightFactorDialog hFD = new HeightFactorDialog(this);
 			//show it and wait till it closes
 			hFD.ShowDialog();
+			hFD.Dispose();
 		}
 		#endregion
 		
@@ -364,6 +365,7 @@ namespace Map_00
 			if (!this.bmp.Size.Equals(this.mapPanel.ClientSize))
 			{
 				//if not -- create new empty picture that fits to window
+				this.bmp.Dispose();
 				this.bmp = new Bitmap(this.mapPanel.ClientSize.Width, this.mapPanel.ClientSize.Height);
 				//recalculate radius to fit for new size
 				this.SetRadius();

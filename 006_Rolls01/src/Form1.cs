@@ -487,6 +487,7 @@ namespace Rolls01
 			timer1.Stop();
 			numPointsForm nForm=new numPointsForm(this);
 			nForm.ShowDialog();
+			nForm.Dispose();
 			// The dialog may have changed nPoints; the array is rebuilt before InitPoints fills
 			// it, so the tick loop bounds stay in step with it.
 			rpArray=new rPoint[nPoints];
@@ -560,6 +561,7 @@ namespace Rolls01
 				// A zero-size client area, for example when minimised, makes Bitmap throw;
 				// animation then stops until Go is chosen.
 				bmp=new Bitmap(rollPictureBox.ClientSize.Width,rollPictureBox.ClientSize.Height);
+				rollPictureBox.Image.Dispose();
 				rollPictureBox.Image=bmp;
 			}
 			catch (Exception)

@@ -99,6 +99,7 @@ namespace Rolls01
 				if(x>1)
 				{
 					nPoints=x;
+					errorProvider.SetError(numBox,"");
 				}
 				else
 				{
@@ -121,7 +122,7 @@ namespace Rolls01
 			nPoints=f1.nPoints;
 			numBox.Text=nPoints.ToString();
 			toolTip.SetToolTip(this.numBox,"Количество тараканчиков. Больше двух.");
-			errorProvider=new ErrorProvider();
+			errorProvider=new ErrorProvider(components);
 		}
 
 		private void button1_Click(object sender, System.EventArgs e)

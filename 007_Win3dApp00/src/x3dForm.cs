@@ -21,6 +21,8 @@ namespace Win3dApp00
             if (disposing && (components != null))
             {
                 components.Dispose();
+                cPen.Dispose();
+                foreach (Pen p in vPens) p.Dispose();
             }
             base.Dispose(disposing);
         }

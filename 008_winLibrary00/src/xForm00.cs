@@ -82,6 +82,7 @@ namespace winLibrary00
                 rPointSet = ClientSize ;
                 // A fresh bitmap matching the client area is made on every layout, so drawing
                 // always covers the whole picture.
+                if (bmp != null) bmp.Dispose();
                 bmp = new Bitmap(ClientSize.Width,ClientSize.Height);
                 xPictureBox.Image = bmp;
                 ClearBMP();
@@ -96,6 +97,7 @@ namespace winLibrary00
             {
                 components.Dispose();
             }
+            if (disposing && gridPen != null) gridPen.Dispose();
             base.Dispose(disposing);
         }
         //--------------family-end--------------------Dispose

@@ -13,6 +13,9 @@ namespace bForm00
             if (disposing && (components != null))
             {
                 components.Dispose();
+                greedPen.Dispose();
+                pen0.Dispose();
+                bmp.Dispose();
             }
             base.Dispose(disposing);
         }

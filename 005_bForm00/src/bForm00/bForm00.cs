@@ -151,10 +151,13 @@ namespace bForm00
 
         private void bForm00_Layout(object sender, LayoutEventArgs e)
         {
+            // A minimized window has an empty client area, and a Bitmap cannot be zero-sized.
+            if (ClientSize.Width <= 0 || ClientSize.Height <= 0) return;
             // Forces a square client area whose side is the mean of the current width and height,
             // e.g. a 569x538 client gives 553x553.
             Size = new Size((this.ClientSize.Width + this.ClientSize.Height) / 2 + borderWidth, (this.ClientSize.Width + this.ClientSize.Height) / 2 + borderHeight);
             rPointSet = ClientSize;
+            if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
             mainPictureBox.Image = bmp;
             this.Invalidate(false);

@@ -223,6 +223,7 @@ namespace cForm
 			//	создается новый объект Bitmap
 			//	с прежним размером клиентской области формы
 			//---------------------------------
+			if (bmp != null) bmp.Dispose();
             bmp = new Bitmap(ClientSize.Width, ClientSize.Height);
 			mainPictureBox.Image = bmp;
 
@@ -368,6 +369,10 @@ namespace cForm
 			if (disposing && (components != null))
 			{
 				components.Dispose();
+				greedPen.Dispose();
+				pen0.Dispose();
+				br.Dispose();
+				bmp.Dispose();
 			}
 			base.Dispose(disposing);
 		}
