@@ -62,16 +62,17 @@ namespace Tests
                 f.ClientSize = new Size(300, 200);
                 Application.DoEvents();
                 Assert.True(Priv.Disposed(bmp));
-                gdi = new object[] { Priv.Get<Pen>(f, "greedPen"), Priv.Get<Pen>(f, "pen0"), Priv.Get<Bitmap>(f, "bmp") };
-                Assert.Same(gdi[2], Priv.Get<PictureBox>(f, "mainPictureBox").Image);
+                Assert.Same(Priv.Get<Bitmap>(f, "bmp"), Priv.Get<PictureBox>(f, "mainPictureBox").Image);
+                gdi = Priv.Gdi(f);
             }
-            // closing the form frees its pens and bitmap
+            // closing the form frees its pens, brush and bitmap
             Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
 
         [Fact]
         public void RollsRingIsShownAndTrailsStay()
         {
+            object[] gdi;
             using (var f = Priv.Shown(new Rolls01.Form1()))
             {
                 Priv.Raise(f, "goItem_Click");
@@ -104,12 +105,15 @@ namespace Tests
                 Application.DoEvents();
                 Assert.True(Priv.Disposed(bmp));
                 Assert.Same(Priv.Get<Bitmap>(f, "bmp"), f.rollPictureBox.Image);
+                gdi = Priv.Gdi(f);
             }
+            Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
 
         [Fact]
         public void SpringTickShiftsTheTrailOnce()
         {
+            object[] gdi;
             using (var f = Priv.Shown(new derivedForm.dForm(Color.FromArgb(75, 0, 50, 100), Color.FromArgb(75, 0, 75, 150))))
             {
                 for (int i = 0; i < 5; i++) Priv.Raise(f, "rTimer_Tick");
@@ -123,7 +127,10 @@ namespace Tests
                 Assert.Same(bmp, Priv.Get<PictureBox>(f, "xPictureBox").Image);
                 // the red spring is on it
                 Assert.True(Priv.Count(bmp, c => c.R > 100 && c.G < 60) > 20);
+                gdi = Priv.Gdi(f);
             }
+            // closing frees the spring's pens and brushes, and the library's grid pen and bitmap
+            Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
     }
 }

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Win3dApp00;
 using Xunit;
@@ -13,7 +12,7 @@ namespace Tests
         [Fact]
         public void ClientAreaStaysSquareWithinLimits()
         {
-            Pen[] pens;
+            object[] gdi;
             using (var f = Cube())
             {
                 var bmp = f.bmp;
@@ -26,10 +25,10 @@ namespace Tests
                 var border = f.Size - f.ClientSize;
                 Assert.Equal(new Size(950, 950) + border, f.MaximumSize);
                 Assert.Equal(new Size(100, 100) + border, f.MinimumSize);
-                pens = Priv.Get<Pen[]>(f, "vPens").Concat(new[] { Priv.Get<Pen>(f, "cPen"), Priv.Get<Pen>(f, "gridPen") }).ToArray();
+                gdi = Priv.Gdi(f);
             }
             // closing frees the grid pen and the cube's pens
-            Assert.All(pens, p => Assert.True(Priv.Disposed(p)));
+            Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace Tests
         [Fact]
         public void ClicksAddPointsAndColourTheMap()
         {
+            object[] gdi;
             using (var f = Priv.Shown(new MapForm()))
             {
                 Click(f, 100, 100);
@@ -34,7 +35,9 @@ namespace Tests
                 Assert.Equal(2, Priv.Get<Queue>(f, "qPoints").Count);
                 Assert.Equal(5, Grade(f, 400, 400));
                 Assert.Equal(1, Grade(f, 100, 100));
+                gdi = Priv.Gdi(f);
             }
+            Assert.All(gdi, g => Assert.True(Priv.Disposed(g)));
         }
 
         [Fact]

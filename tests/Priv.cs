@@ -68,6 +68,12 @@ namespace Tests
             catch (ArgumentException) { return true; }
         }
 
+        /// <summary>The pens, brushes and images that the form's own classes hold.</summary>
+        public static object[] Gdi(Form f) =>
+            AllFields(f.GetType()).Where(x => x.DeclaringType.Assembly != typeof(Form).Assembly)
+                .Select(x => x.GetValue(f)).SelectMany(v => v is Pen[] a ? a : new[] { v })
+                .Where(v => v is Pen || v is Brush || v is Image).ToArray();
+
         static System.Collections.Generic.IEnumerable<FieldInfo> AllFields(Type t)
         {
             for (; t != null; t = t.BaseType)

@@ -9,6 +9,11 @@ namespace derivedForm
             if (disposing && (components != null))
             {
                 components.Dispose();
+                rPen.Dispose();
+                cPen.Dispose();
+                ctrPen.Dispose();
+                cBr.Dispose();
+                ctrBr.Dispose();
             }
             base.Dispose(disposing);
         }

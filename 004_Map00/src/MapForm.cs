@@ -80,6 +80,10 @@ namespace Map_00
 				{
 					components.Dispose();
 				}
+				pixelPen.Dispose();
+				pen.Dispose();
+				linePen.Dispose();
+				bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -99,6 +99,10 @@ namespace Rolls01
 				{
 					components.Dispose();
 				}
+				pen.Dispose();
+				cursorPen.Dispose();
+				brush.Dispose();
+				bmp.Dispose();
 			}
 			base.Dispose( disposing );
 		}

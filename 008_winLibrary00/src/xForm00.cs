@@ -98,6 +98,7 @@ namespace winLibrary00
                 components.Dispose();
             }
             if (disposing && gridPen != null) gridPen.Dispose();
+            if (disposing && bmp != null) bmp.Dispose();
             base.Dispose(disposing);
         }
         //--------------family-end--------------------Dispose
