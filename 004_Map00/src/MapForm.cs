@@ -39,13 +39,9 @@ namespace Map_00
 			// first real resize.
 			bmp = new Bitmap( 1, 1);
 			hFactor = 1;
-			// minSizeVal also serves as the blue component here, so changing it recolours the
-			// crosses.
-			pixelPen = new Pen(Color.FromArgb(255, 200, minSizeVal), 1);
+			pixelPen = new Pen(Color.FromArgb(255, 200, 100), 1);
 			pen = new Pen(Color.FromArgb(10, 10, 10, 200), 1);
-			// minSizeVal also serves as the alpha here, 100, so changing the minimum size changes
-			// the grid transparency.
-			linePen = new Pen(Color.FromArgb(minSizeVal, 255, 255, 255), 1);
+			linePen = new Pen(Color.FromArgb(100, 255, 255, 255), 1);
 			qPoints = new Queue() ;
 		
 			// Required for Windows Form Designer support

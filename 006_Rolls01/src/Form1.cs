@@ -19,8 +19,7 @@ namespace Rolls01
 		/// </summary>
 		public static int radiusCentre = 10;
 		/// <summary>
-		/// Used both as the timer interval in milliseconds and as the colour offset between fill
-		/// and outline colours.
+		/// Timer interval in milliseconds.
 		/// </summary>
 		private const int velocity = 10;
 		/// <summary>
@@ -406,11 +405,11 @@ namespace Rolls01
 						ax+=aStep;
 				}
 				// Positions are stored in dot space, so random pixel positions are divided by the
-				// scale. The outline colour is the fill colour darkened by 50 in red and velocity
+				// scale. The outline colour is the fill colour darkened by 50 in red and 10
 				// elsewhere, which stays at or above 0 because components start at 100.
 				rpArray[i]=new rPoint(i,new PointF((float)(rnd.Next(0,xMax)/radiusPoint.X),
 					(float)(rnd.Next(0,yMax)/radiusPoint.Y)),
-					Color.FromArgb(rx,gx,bx,ax),Color.FromArgb(rx-50,gx-velocity,bx-velocity,ax-velocity));
+					Color.FromArgb(rx,gx,bx,ax),Color.FromArgb(rx-50,gx-10,bx-10,ax-10));
 			}
 			// WeightCalibrator2 compares against this reference, so it must be refreshed whenever
 			// rpArray is rebuilt.
