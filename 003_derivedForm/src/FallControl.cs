@@ -121,7 +121,7 @@ namespace derivedForm
             }
 
             // force
-            stepForce = (float)(ny * minolix.kR / cargo.mass);
+            stepForce = ny * minolix.kR / cargo.mass;
             // This reads the next acceleration and enqueues it minus the force, and the enqueue
             // restarts the enumeration from the first entry.
             xQueue -= stepForce;

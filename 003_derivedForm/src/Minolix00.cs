@@ -87,11 +87,11 @@ namespace derivedForm
             // Width is recomputed to keep the area fixed: with area 25*50 = 1250 and height 100,
             // width becomes 12.5. A height of zero divides by zero, and a negative height gives a
             // negative width.
-            float currentWidth = (float)(this.area / currentHeight);
+            float currentWidth = this.area / currentHeight;
             this.cylinderSize = new SizeF(currentWidth, currentHeight);
             // change nodes
-            float x1 = (float)(currentWidth / 2);
-            float dy = (float)(currentHeight / N);
+            float x1 = currentWidth / 2;
+            float dy = currentHeight / N;
             for (i = 0, d0 = -1, y0 += nh0; i < n1; i++, d0 *= -1)
                 nodes[i] = new PointF(x0 + x1 * d0, y0 += dy);
 

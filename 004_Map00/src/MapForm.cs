@@ -158,16 +158,16 @@ namespace Map_00
 					//create pen -- use existing
 					this.pen, 
 					//make ellipse - x,y of left-top and width-height of bounding rectangle
-					(int)Math.Ceiling (p.pf.X * radius - radius * 0.5), (int)Math.Ceiling (p.pf.Y * radius - radius * 0.5), (int)Math.Ceiling ((double)radius), (int)Math.Ceiling((double)radius));
+					(int)Math.Ceiling (p.pf.X * radius - radius * 0.5), (int)Math.Ceiling (p.pf.Y * radius - radius * 0.5), (int)Math.Ceiling (radius), (int)Math.Ceiling(radius));
 				//draw cross to see point of mouse click
 				//X axis
 				e.Graphics.DrawLine(this.pixelPen,
-					(int)Math.Ceiling(p.pf.X * radius - radius * 0.1), (int)Math.Ceiling ((double)(p.pf.Y * radius)),
-					(int)Math.Ceiling (p.pf.X*radius + radius * 0.1), (int)Math.Ceiling ((double)(p.pf.Y*radius)));
+					(int)Math.Ceiling(p.pf.X * radius - radius * 0.1), (int)Math.Ceiling (p.pf.Y * radius),
+					(int)Math.Ceiling (p.pf.X*radius + radius * 0.1), (int)Math.Ceiling (p.pf.Y*radius));
 				//Y axis
 				e.Graphics.DrawLine(this.pixelPen,
 					(int)Math.Ceiling(p.pf.X*radius) ,(int)Math.Ceiling (p.pf.Y * radius - radius * 0.1), 
-					(int)Math.Ceiling ((double)(p.pf.X*radius)),(int)Math.Ceiling (p.pf.Y*radius + radius * 0.1));
+					(int)Math.Ceiling (p.pf.X*radius),(int)Math.Ceiling (p.pf.Y*radius + radius * 0.1));
 			}
 
 			//Draw lines 
@@ -206,7 +206,7 @@ namespace Map_00
 		private void mapPanel_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			//Add point to Queue get normalized coordinates
-			qPoints.Enqueue(new MapPointF((float)(e.X/radius), (float)(e.Y/radius), hFactor));
+			qPoints.Enqueue(new MapPointF(e.X/radius, e.Y/radius, hFactor));
 			//Fill map
 			SetPick();
 			//Draw everything
@@ -291,10 +291,10 @@ namespace Map_00
 					dist = radius;
 				
 				//add shifted factor of point
-				sum += (float)(p.hFactor * radius/dist);
+				sum += p.hFactor * radius/dist;
 			}
 			
-			return (float)sum;
+			return sum;
 		}
 		
 		//main drawing function 

@@ -407,8 +407,8 @@ namespace Rolls01
 				// Positions are stored in dot space, so random pixel positions are divided by the
 				// scale. The outline colour is the fill colour darkened by 50 in red and 10
 				// elsewhere, which stays at or above 0 because components start at 100.
-				rpArray[i]=new rPoint(i,new PointF((float)(rnd.Next(0,xMax)/radiusPoint.X),
-					(float)(rnd.Next(0,yMax)/radiusPoint.Y)),
+				rpArray[i]=new rPoint(i,new PointF(rnd.Next(0,xMax)/radiusPoint.X,
+					rnd.Next(0,yMax)/radiusPoint.Y),
 					Color.FromArgb(rx,gx,bx,ax),Color.FromArgb(rx-50,gx-10,bx-10,ax-10));
 			}
 			// WeightCalibrator2 compares against this reference, so it must be refreshed whenever
@@ -522,7 +522,7 @@ namespace Rolls01
 				// Trails on doubles the interval and trails off halves it, so the two toggles
 				// cancel out. An Interval of 0 throws, so this relies on the interval being at
 				// least 2.
-				timer1.Interval=(int)timer1.Interval/2;
+				timer1.Interval=timer1.Interval/2;
 				timer1.Start();
 			}
 			else
@@ -530,7 +530,7 @@ namespace Rolls01
 				showTrace=true;
 				tracerItem.Checked=true;
 				timer1.Stop();
-				timer1.Interval=(int)timer1.Interval*2;
+				timer1.Interval=timer1.Interval*2;
 				timer1.Start();
 			}
 		}
@@ -557,8 +557,8 @@ namespace Rolls01
 		{
 			DefineRadius();
 			// Dot space is always about 10000 units on each axis, whatever the window size.
-			reX=(float)(rollPictureBox.ClientSize.Width/radiusPoint.X);
-			reY=(float)(rollPictureBox.ClientSize.Height/radiusPoint.Y);
+			reX=rollPictureBox.ClientSize.Width/radiusPoint.X;
+			reY=rollPictureBox.ClientSize.Height/radiusPoint.Y;
 			try
 			{
 				// A zero-size client area, for example when minimised, makes Bitmap throw;

@@ -41,7 +41,7 @@ namespace Rolls01
 			int xMax,yMax;
 			xMax=f1.rollPictureBox.ClientSize.Width;
 			yMax=f1.rollPictureBox.ClientSize.Height;
-			p=new PointF((float)(f1.rnd.Next(0,xMax)/Form1.radiusPoint.X),(float)(f1.rnd.Next(0,yMax)/Form1.radiusPoint.Y));
+			p=new PointF(f1.rnd.Next(0,xMax)/Form1.radiusPoint.X,f1.rnd.Next(0,yMax)/Form1.radiusPoint.Y);
 		}
 		/// <summary>
 		/// Identity is by index, not by position.
@@ -74,7 +74,7 @@ namespace Rolls01
 				{
 					//сравниваем границу левую
 					if(p.X-Form1.radiusPoint.X*15000/(k*(Form1.centre.X-p.X)/l+1)>0)
-						p.X=p.X-(float)(Form1.radiusPoint.X*15000/(k*(Form1.centre.X-p.X)/l+1));
+						p.X=p.X-Form1.radiusPoint.X*15000/(k*(Form1.centre.X-p.X)/l+1);
 					else
 						p.X=0;
 				}
@@ -83,7 +83,7 @@ namespace Rolls01
 				{
 					//сравниваем границу правую
 					if(p.X+Form1.radiusPoint.X*15000/(k*(p.X-Form1.centre.X)/l+1)<Form1.reX)
-						p.X=p.X+(float)(Form1.radiusPoint.X*15000/(k*(p.X-Form1.centre.X)/l+1));
+						p.X=p.X+Form1.radiusPoint.X*15000/(k*(p.X-Form1.centre.X)/l+1);
 					else
 						p.X=Form1.reX;
 				}
@@ -91,7 +91,7 @@ namespace Rolls01
 				{
 					//сравниваем границу левую
 					if(p.Y-Form1.radiusPoint.Y*15000/(k*(Form1.centre.Y-p.Y)/l+1)>0)
-						p.Y=p.Y-(float)(Form1.radiusPoint.Y*15000/(k*(Form1.centre.Y-p.Y)/l+1));
+						p.Y=p.Y-Form1.radiusPoint.Y*15000/(k*(Form1.centre.Y-p.Y)/l+1);
 					else
 						p.Y=0;
 				}
@@ -100,7 +100,7 @@ namespace Rolls01
 				{
 					//сравниваем границу правую
 					if(p.Y+Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.centre.Y)/l+1)<Form1.reY)
-						p.Y=p.Y+(float)(Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.centre.Y)/l+1));
+						p.Y=p.Y+Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.centre.Y)/l+1);
 					else
 						p.Y=Form1.reY;
 				}
@@ -127,7 +127,7 @@ namespace Rolls01
 				{
 					//сравниваем границу левую
 					if(p.X-Form1.radiusPoint.X*15000/(k*(Form1.zeroPoint.p.X-p.X)/l+1)>0)
-						p.X=p.X-(float)(Form1.radiusPoint.X*15000/(k*(Form1.zeroPoint.p.X-p.X)/l+1));
+						p.X=p.X-Form1.radiusPoint.X*15000/(k*(Form1.zeroPoint.p.X-p.X)/l+1);
 					else
 						p.X=0;
 				}
@@ -136,7 +136,7 @@ namespace Rolls01
 				{
 					//сравниваем границу правую
 					if(p.X+Form1.radiusPoint.X*15000/(k*(p.X-Form1.zeroPoint.p.X)/l+1)<Form1.reX)
-						p.X=p.X+(float)(Form1.radiusPoint.X*15000/(k*(p.X-Form1.zeroPoint.p.X)/l+1));
+						p.X=p.X+Form1.radiusPoint.X*15000/(k*(p.X-Form1.zeroPoint.p.X)/l+1);
 					else
 						p.X=Form1.reX;
 				}
@@ -144,7 +144,7 @@ namespace Rolls01
 				{
 					//сравниваем границу левую
 					if(p.Y-Form1.radiusPoint.Y*15000/(k*(Form1.zeroPoint.p.Y-p.Y)/l+1)>0)
-						p.Y=p.Y-(float)(Form1.radiusPoint.Y*15000/(k*(Form1.zeroPoint.p.Y-p.Y)/l+1));
+						p.Y=p.Y-Form1.radiusPoint.Y*15000/(k*(Form1.zeroPoint.p.Y-p.Y)/l+1);
 					else
 						p.Y=0;
 				}
@@ -153,7 +153,7 @@ namespace Rolls01
 				{
 					//сравниваем границу правую
 					if(p.Y+Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.zeroPoint.p.Y)/l+1)<Form1.reY)
-						p.Y=p.Y+(float)(Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.zeroPoint.p.Y)/l+1));
+						p.Y=p.Y+Form1.radiusPoint.Y*15000/(k*(p.Y-Form1.zeroPoint.p.Y)/l+1);
 					else
 						p.Y=Form1.reY;
 				}

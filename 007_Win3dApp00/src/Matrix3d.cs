@@ -173,8 +173,8 @@ namespace Win3dApp00 {
 
             // d scales x and y alike, with no division by depth. With d = 1 this matches the other
             // overload.
-            float xout2d = (float)d * xout;
-            float yout2d = (float)d * yout;
+            float xout2d = d * xout;
+            float yout2d = d * yout;
 
             return new PointF(xout2d, yout2d);
         }

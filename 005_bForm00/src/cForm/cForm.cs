@@ -152,15 +152,15 @@ namespace cForm
 			float step;
 
 			// координаты всех линий   х - и - у
-			step = (float)(ClientSize.Height / 25.0f);
+			step = ClientSize.Height / 25.0f;
 			// The client is split into 25 steps. Lines start one step in and stop before the edge,
 			// giving 24 inner lines each way unless float sums drift.
 			for (j = step; j < ClientSize.Height; j += step)
-				gr.DrawLine(greedPen, (float)0.0, j, (float)ClientSize.Width, j);
+				gr.DrawLine(greedPen, 0, j, ClientSize.Width, j);
 
-			step = (float)(ClientSize.Width / 25.0f);
+			step = ClientSize.Width / 25.0f;
 			for (j = step; j < ClientSize.Width; j += step)
-				gr.DrawLine(greedPen, j, (float)0.0, j, (float)ClientSize.Height);
+				gr.DrawLine(greedPen, j, 0, j, ClientSize.Height);
 
 		}	//***		DrawGreed()
 
