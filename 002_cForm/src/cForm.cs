@@ -21,8 +21,7 @@ namespace cForm
         /// </summary>
         Size rPointSet {
             set{
-                Size s = value;
-                this.rPoint = 0.002*Math.Sqrt(s.Width * s.Height * 2);
+                this.rPoint = 0.002*Math.Sqrt(value.Width * value.Height * 2);
             }
         }
         double rPoint;

@@ -78,8 +78,6 @@ namespace derivedForm
             // initial data
             float x0 = headers[0].X;
             float y0 = headers[0].Y;
-            float nh0 = h0;
-            float nh1 = h1;
             float currentHeight = cylinderSize.Height;
             // Height moves by step in the sign of rDirection, which ChangeRD flips between +1 and
             // -1.
@@ -92,10 +90,10 @@ namespace derivedForm
             // change nodes
             float x1 = currentWidth / 2;
             float dy = currentHeight / N;
-            for (i = 0, d0 = -1, y0 += nh0; i < n1; i++, d0 *= -1)
+            for (i = 0, d0 = -1, y0 += h0; i < n1; i++, d0 *= -1)
                 nodes[i] = new PointF(x0 + x1 * d0, y0 += dy);
 
-            headers[1].Y = y0 + nh1 + dy;
+            headers[1].Y = y0 + h1 + dy;
 
             // c must be assigned before the first call, since the cargo is moved to the lower
             // header here.

@@ -347,7 +347,6 @@ namespace Rolls01
 			moveMode=0;
 			// Ordinary chase rule is the default; the menu check marks above must agree with dlg.
 			dlg=new SET_XY(rPoint.o_setNewXY);
-			moveMode=0;
 			pixelItem.Checked=false;
 			figureItem.Checked=true;
 			showMode=0;

@@ -108,10 +108,8 @@ namespace Rolls01
 		}
 		private void WeightCalibrator2() 
 		{
-			rPoint buf;
-			buf=Form1.zeroPoint;
 			// The reference dot itself never flees from itself.
-			if(this.EQ(buf))
+			if(this.EQ(Form1.zeroPoint))
 				return;
 			float l=(float)Math.Sqrt((p.X-Form1.zeroPoint.p.X)*(p.X-Form1.zeroPoint.p.X)+(p.Y-Form1.zeroPoint.p.Y)*(p.Y-Form1.zeroPoint.p.Y));
 			float k;
@@ -223,7 +221,6 @@ namespace Rolls01
 			{
 				double l=System.Math.Sqrt((p1.p.X-p2.p.X)*(p1.p.X-p2.p.X)+(p1.p.Y-p2.p.Y)*(p1.p.Y-p2.p.Y));
 				double formStep=l*.1;
-				double formL=l-formStep;
 				if(dx>dy)
 				{
 					if(p1.p.X<p2.p.X)

@@ -45,27 +45,25 @@ namespace Win3dApp00 {
             float t20, t21, t22, t23;
             float t30, t31, t32, t33;
 
-            Matrix3d t = this;
+            t00 = e00*m.e00 + e10*m.e01 + e20*m.e02 + e30*m.e03;
+            t01 = e01*m.e00 + e11*m.e01 + e21*m.e02 + e31*m.e03;
+            t02 = e02*m.e00 + e12*m.e01 + e22*m.e02 + e32*m.e03;
+            t03 = e03*m.e00 + e13*m.e01 + e23*m.e02 + e33*m.e03;
 
-            t00 = t.e00*m.e00 + t.e10*m.e01 + t.e20*m.e02 + t.e30*m.e03;
-            t01 = t.e01*m.e00 + t.e11*m.e01 + t.e21*m.e02 + t.e31*m.e03;
-            t02 = t.e02*m.e00 + t.e12*m.e01 + t.e22*m.e02 + t.e32*m.e03;
-            t03 = t.e03*m.e00 + t.e13*m.e01 + t.e23*m.e02 + t.e33*m.e03;
+            t10 = e00*m.e10 + e10*m.e11 + e20*m.e12 + e30*m.e13;
+            t11 = e01*m.e10 + e11*m.e11 + e21*m.e12 + e31*m.e13;
+            t12 = e02*m.e10 + e12*m.e11 + e22*m.e12 + e32*m.e13;
+            t13 = e03*m.e10 + e13*m.e11 + e23*m.e12 + e33*m.e13;
 
-            t10 = t.e00*m.e10 + t.e10*m.e11 + t.e20*m.e12 + t.e30*m.e13;
-            t11 = t.e01*m.e10 + t.e11*m.e11 + t.e21*m.e12 + t.e31*m.e13;
-            t12 = t.e02*m.e10 + t.e12*m.e11 + t.e22*m.e12 + t.e32*m.e13;
-            t13 = t.e03*m.e10 + t.e13*m.e11 + t.e23*m.e12 + t.e33*m.e13;
+            t20 = e00*m.e20 + e10*m.e21 + e20*m.e22 + e30*m.e23;
+            t21 = e01*m.e20 + e11*m.e21 + e21*m.e22 + e31*m.e23;
+            t22 = e02*m.e20 + e12*m.e21 + e22*m.e22 + e32*m.e23;
+            t23 = e03*m.e20 + e13*m.e21 + e23*m.e22 + e33*m.e23;
 
-            t20 = t.e00*m.e20 + t.e10*m.e21 + t.e20*m.e22 + t.e30*m.e23;
-            t21 = t.e01*m.e20 + t.e11*m.e21 + t.e21*m.e22 + t.e31*m.e23;
-            t22 = t.e02*m.e20 + t.e12*m.e21 + t.e22*m.e22 + t.e32*m.e23;
-            t23 = t.e03*m.e20 + t.e13*m.e21 + t.e23*m.e22 + t.e33*m.e23;
-
-            t30 = t.e00*m.e30 + t.e10*m.e31 + t.e20*m.e32 + t.e30*m.e33;
-            t31 = t.e01*m.e30 + t.e11*m.e31 + t.e21*m.e32 + t.e31*m.e33;
-            t32 = t.e02*m.e30 + t.e12*m.e31 + t.e22*m.e32 + t.e32*m.e33;
-            t33 = t.e03*m.e30 + t.e13*m.e31 + t.e23*m.e32 + t.e33*m.e33;
+            t30 = e00*m.e30 + e10*m.e31 + e20*m.e32 + e30*m.e33;
+            t31 = e01*m.e30 + e11*m.e31 + e21*m.e32 + e31*m.e33;
+            t32 = e02*m.e30 + e12*m.e31 + e22*m.e32 + e32*m.e33;
+            t33 = e03*m.e30 + e13*m.e31 + e23*m.e32 + e33*m.e33;
 
             e00 = t00; e01 = t01; e02 = t02; e03 = t03;
             e10 = t10; e11 = t11; e12 = t12; e13 = t13;
@@ -161,7 +159,6 @@ namespace Win3dApp00 {
             // projection onto the XY plane.
             float xout = p.x * e00 + p.y * e01 + p.z * e02 + e03;
             float yout = p.x * e10 + p.y * e11 + p.z * e12 + e13;
-            float zout = p.x * e20 + p.y * e21 + p.z * e22 + e23;
 
             return new PointF(xout, yout);
         }
@@ -169,7 +166,6 @@ namespace Win3dApp00 {
         public PointF Transformation2d(Point3d p, float d) {
             float xout = p.x * e00 + p.y * e01 + p.z * e02 + e03;
             float yout = p.x * e10 + p.y * e11 + p.z * e12 + e13;
-            float zout = p.x * e20 + p.y * e21 + p.z * e22 + e23;
 
             // d scales x and y alike, with no division by depth. With d = 1 this matches the other
             // overload.

@@ -61,7 +61,7 @@ namespace winLibrary00
         //--------------family-end----------------------public void SetGrid()
 
         //--------------family--------------------rPToolSet
-        private Size rPointSet { set { Size z = value; rPoint = Math.Sqrt(2d*z.Width*z.Height)*0.002; } }
+        private Size rPointSet { set { rPoint = Math.Sqrt(2d*value.Width*value.Height)*0.002; } }
         //--------------family-end------------------rPToolSet
 
         public virtual void xRedraw() { }//family

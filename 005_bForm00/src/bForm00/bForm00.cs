@@ -86,10 +86,9 @@ namespace bForm00
             {
             set
                 {
-                Size val = value;
                 // The radius grows with the area: for 553x553, sqrt(2*553*553)/100 gives about
                 // 7.82 pixels.
-                this.rPoint = Math.Sqrt(2 * val.Width * val.Height) * 1/100;
+                this.rPoint = Math.Sqrt(2 * value.Width * value.Height) / 100;
                 }
             }
 

@@ -120,10 +120,9 @@ namespace cForm
 		{
 			set
 			{
-				Size sz = value;
 				// In a square client of side w this is w * sqrt(2) * 0.002. For 500 px, rPoint ≈
 				// 1.414, and the client stays about 353 units across at any size.
-				rPoint = Math.Sqrt(2 * sz.Width * sz.Height) * 0.002;
+				rPoint = Math.Sqrt(2 * value.Width * value.Height) * 0.002;
 			}
 		}
 
