@@ -15,7 +15,7 @@ namespace Rolls01
 	public class Form1 : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// Not read anywhere in the shown code.
+		/// Not read anywhere.
 		/// </summary>
 		public static int radiusCentre = 10;
 		/// <summary>
