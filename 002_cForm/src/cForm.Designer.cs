@@ -62,8 +62,8 @@ namespace cForm
             this.Controls.Add(this.mainPictureBox);
             this.Name = "cForm";
             this.Text = "cForm";
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.bForm00_Paint);
-            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.bForm00_Layout);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.cForm_Paint);
+            this.Layout += new System.Windows.Forms.LayoutEventHandler(this.cForm_Layout);
             ((System.ComponentModel.ISupportInitialize)(this.mainPictureBox)).EndInit();
             this.ResumeLayout(false);
 

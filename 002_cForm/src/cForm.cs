@@ -36,7 +36,7 @@ namespace cForm
             // The layout pass and the size limits both need the borders; rPoint must be set before
             // the dots are placed, or their start divides by zero.
             GetBordersGabarits();
-            bForm00_Layout(null, null);
+            cForm_Layout(null, null);
             SetMinMaxSize();
             NX = 5; NY = 5;
             pt = new xPoint[nPT];
@@ -46,11 +46,11 @@ namespace cForm
             }
             mainTimer.Start();
         }
-        private void bForm00_Paint(object sender, PaintEventArgs e)
+        private void cForm_Paint(object sender, PaintEventArgs e)
         {
             xRedraw();
         }
-        private void bForm00_Layout(object sender, LayoutEventArgs e)
+        private void cForm_Layout(object sender, LayoutEventArgs e)
         {
             // A minimized window has an empty client area, and a Bitmap cannot be zero-sized.
             if (ClientSize.Width <= 0 || ClientSize.Height <= 0) return;

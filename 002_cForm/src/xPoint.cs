@@ -45,8 +45,8 @@ namespace cForm
                     if (x <= cf.ClientSize.Width && x >= 0) pt[a].p.X += pt[a].direction.X;
                     else pt[a].direction.X = 0;
                 }
-                x = (float)((pt[a].p.Y + pt[a].direction.Y) * cf.rPointGet);
-                if (x >= 0 && x <= cf.ClientSize.Height && pt[a].n.Y <= cf.NY)
+                float y = (float)((pt[a].p.Y + pt[a].direction.Y) * cf.rPointGet);
+                if (y >= 0 && y <= cf.ClientSize.Height && pt[a].n.Y <= cf.NY)
                 {
                     pt[a].p.Y += pt[a].direction.Y;
                     pt[a].n.Y += 1;
@@ -55,8 +55,8 @@ namespace cForm
                 {
                     pt[a].n.Y = 0;
                     pt[a].direction.Y = rnd.Next(-1, 2);
-                    x = (float)((pt[a].p.Y + pt[a].direction.Y) * cf.rPointGet);
-                    if (x <= cf.ClientSize.Height && x >= 0) pt[a].p.Y += pt[a].direction.Y;
+                    y = (float)((pt[a].p.Y + pt[a].direction.Y) * cf.rPointGet);
+                    if (y <= cf.ClientSize.Height && y >= 0) pt[a].p.Y += pt[a].direction.Y;
                     else pt[a].direction.Y = 0;
                 }
             }

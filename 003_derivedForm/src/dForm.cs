@@ -48,8 +48,7 @@ namespace derivedForm
         }
 		public override void xRedraw()
 		{
-            // The local nTr is the current trail length, which shadows the 300 capacity constant.
-            int n, nTr = tc.q.Count;
+            int n, count = tc.q.Count;
             Graphics gr;
             gr = Graphics.FromImage(bmp);
 			
@@ -58,7 +57,7 @@ namespace derivedForm
 
             // xQueue is read exactly Count times, so the tracer enumerator returns to the start
             // after each full pass.
-            for (n = 0; nTr > 0 && n < nTr; n++)
+            for (n = 0; count > 0 && n < count; n++)
             {
                 tc.xQueue.drawCargo(gr, ctrPen, ctrBr, rPoint);
             }

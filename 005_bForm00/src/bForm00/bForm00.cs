@@ -107,20 +107,20 @@ namespace bForm00
         void DrawGreed(Graphics gr)
         {
             // Spacing is 1/25 of each side, and lines on the edges are skipped.
-            float dy = ClientSize.Width / 25f; //в горизонтали разбиваем рисунок
-            float dx = ClientSize.Height / 25f; //в вертикали разбиваем рисунок
+            float dx = ClientSize.Width / 25f; //в горизонтали разбиваем рисунок
+            float dy = ClientSize.Height / 25f; //в вертикали разбиваем рисунок
 
             float wt = ClientSize.Width;
             float ht = ClientSize.Height;
 
             // горизонтальные линии
-            for (float y = dx; y < ht; y += dx)
+            for (float y = dy; y < ht; y += dy)
             {
                 gr.DrawLine(greedPen, 0, y, wt, y);
             }
 
             // вертикальные линии
-            for (float x = dy; x < wt; x += dy)
+            for (float x = dx; x < wt; x += dx)
             {
                 gr.DrawLine(greedPen, x, 0, x, ht);
             }

@@ -65,7 +65,7 @@ namespace cForm
 
 		#region Конструктор формы
 		/// <summary>
-		/// GetBordersGabarits must run before bForm00_Layout, which adds the border sizes when it
+		/// GetBordersGabarits must run before cForm_Layout, which adds the border sizes when it
 		/// squares the window. The dot array is built only after that call has set rPoint.
 		/// </summary>
 		public cForm()
@@ -81,7 +81,7 @@ namespace cForm
 			//---------------------------------------------
 			//	Создать растровое изображение формы
 			//---------------------------------------------
-			bForm00_Layout(null, null);
+			cForm_Layout(null, null);
 
 			//		Минимальные и максимальные размеры формы
 			SetMinMaxSize();
@@ -138,7 +138,7 @@ namespace cForm
 		#endregion
 
 		#region События формы и элементов управления формы
-		private void bForm00_Paint(object sender, PaintEventArgs e)
+		private void cForm_Paint(object sender, PaintEventArgs e)
 		{
 			// вывод всех точек на растровое изображение
 			// вывод растрого изобаржения на экран
@@ -203,7 +203,7 @@ namespace cForm
 		/// Also called directly from the constructor with null arguments, so neither parameter may
 		/// be used.
 		/// </summary>
-		private void bForm00_Layout(object sender, LayoutEventArgs e)
+		private void cForm_Layout(object sender, LayoutEventArgs e)
 		{
 			// свёрнутая форма не имеет клиентской области
 			if (ClientSize.Width <= 0 || ClientSize.Height <= 0)
@@ -414,8 +414,8 @@ namespace cForm
 			this.Controls.Add(this.mainPictureBox);
 			this.Name = "cForm";
 			this.Text = "cForm";
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.bForm00_Paint);
-			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.bForm00_Layout);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.cForm_Paint);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.cForm_Layout);
 			((System.ComponentModel.ISupportInitialize)(this.mainPictureBox)).EndInit();
 			this.ResumeLayout(false);
 
