@@ -46,7 +46,7 @@ namespace bForm00
         {
             // The limits are for the client area, and the window size includes the borders.
             MinimumSize = new Size(minWidth + borderWidth, minHeight + borderHeight);
-            MaximumSize = new Size(maxWidth + borderWidth, maxWidth + borderHeight);
+            MaximumSize = new Size(maxWidth + borderWidth, maxHeight + borderHeight);
         }
 
 
